@@ -1,0 +1,15 @@
+namespace Boomerang.Model.Updater
+{
+	/// <summary>
+	/// Updater lifecycle states; NewUpdateWaitForUserPermission blocks until the user agrees.
+	/// </summary>
+	public enum UpdaterStatus
+	{
+		Started,
+		Stoped,
+		NewUpdateWaitForUserPermission,
+		Updating,
+		UpdateSuccessfully,
+		UpdateFailed
+	}
+}

@@ -1,0 +1,13 @@
+namespace Boomerang.ViewModel
+{
+    /// <summary>
+    /// Placeholder output shown before any calculation has run; the print command stays disabled
+    /// while this is the output.
+    /// </summary>
+    public class ColdRoomMessageViewModel : ViewModelBase
+    {
+        public ColdRoomMessageViewModel()
+        {
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using Boomerang.Common;
+using Boomerang.Model.Device;
+
+namespace Boomerang.ViewModel
+{
+    /// <summary>
+    /// Has no selector and no dealer. Both properties return null.
+    /// </summary>
+    public  class FreonWaterEvpOnCalcInputViewModel:SelectorInputViewModel
+    {
+        protected override IDeviceSelector DeviceSelector
+        {
+            get { return null; }
+        }
+
+        protected override IDeviceDealer DeviceDealer
+        {
+            get { return null; }
+        }
+    }
+}

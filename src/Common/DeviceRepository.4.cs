@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Boomerang.Model.Device;
-using Boomerang.Model.SelectorEnums;
 using Boomerang.Model.Utility;
 
 namespace Boomerang.Common

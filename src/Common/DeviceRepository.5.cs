@@ -1,4 +1,3 @@
-using Boomerang.Data;
 namespace Boomerang.Common
 {
 	public partial class DeviceRepository

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Boomerang.Data.Properties;
 using Boomerang.Model.Device;
 
 namespace Boomerang.Common

@@ -1,5 +1,3 @@
-using Boomerang.Common.Properties;
-
 namespace Boomerang.Common
 {
 	public class Utility

@@ -15,9 +15,9 @@ namespace Boomerang.Selectors
             if (element != null && item != null && item.GetType() == typeof(ListInputBlockViewModel))
             {
                 ListInputBlockViewModel uiBlock = item as ListInputBlockViewModel;
-                // Any visual type other than Combobox or RadioButton also falls through to the
+                // Any visual type other than ComboBox or RadioButton also falls through to the
                 // base selector.
-                if (uiBlock.VisualType == ListVisualType.Combobox)
+                if (uiBlock.VisualType == ListVisualType.ComboBox)
                 {
                     return element.FindResource("CompoBoxinputBlockTemplate") as DataTemplate;
                 }

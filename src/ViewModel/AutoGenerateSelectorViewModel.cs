@@ -1,6 +1,7 @@
 using Boomerang.Common;
 using Boomerang.Model.Device;
 using System.Collections.ObjectModel;
+using System.Linq;
 
 namespace Boomerang.ViewModel
 {
@@ -16,5 +17,13 @@ namespace Boomerang.ViewModel
         }
 
         public ObservableCollection<ExpanderDataInputBlockViewModel> DataInputBlocks { get; private set; }
+
+        /// <summary>
+        /// True when no input block carries an error; Excecute does the checking itself.
+        /// </summary>
+        protected override bool Validation()
+        {
+            return DataInputBlocks.All(i => !i.HasError);
+        }
     }
 }

@@ -94,7 +94,7 @@ namespace Boomerang.ViewModel
         /// indexer throws. With a page given, it is stored under the name, replacing any earlier
         /// one.
         /// </summary>
-        public void NavigateToPage(string pageName, ViewModelBase page, bool disposeCurrentPage)
+        public void NavigateToPage(string pageName, ViewModelBase page = null, bool disposeCurrentPage = false)
         {
             if (_pages == null)
             {

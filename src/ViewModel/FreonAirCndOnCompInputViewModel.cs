@@ -34,6 +34,19 @@ namespace Boomerang.ViewModel
 
         public CondenserType CondenserType { get; set; }
 
+        /// <summary>
+        /// Excecute builds its own selector and dealer, so none is exposed to the base class.
+        /// </summary>
+        protected override IDeviceSelector DeviceSelector
+        {
+            get { return null; }
+        }
+
+        protected override IDeviceDealer DeviceDealer
+        {
+            get { return null; }
+        }
+
         #endregion
 
         private void InitializeBlock()

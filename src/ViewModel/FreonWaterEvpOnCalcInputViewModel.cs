@@ -6,7 +6,7 @@ namespace Boomerang.ViewModel
     /// <summary>
     /// Has no selector and no dealer. Both properties return null.
     /// </summary>
-    public  class FreonWaterEvpOnCalcInputViewModel:SelectorInputViewModel
+    public abstract class FreonWaterEvpOnCalcInputViewModel:SelectorInputViewModel
     {
         protected override IDeviceSelector DeviceSelector
         {

@@ -6,7 +6,7 @@ namespace Boomerang.ViewModel
     /// <summary>
     /// Has no selector and no dealer. Both properties return null.
     /// </summary>
-    public  class FreonWaterEvpOnCompInputViewModel:SelectorInputViewModel
+    public abstract class FreonWaterEvpOnCompInputViewModel:SelectorInputViewModel
     {
         protected override IDeviceSelector DeviceSelector
         {

@@ -553,7 +553,7 @@ namespace Boomerang.ViewModel
         }
         /// <summary>
         /// Same two-branch tree as the evaporator selector. The Brinotro selector type is passed to
-        /// both leaves, and the list is filtered to "BRINOTRO_EVAPORATOR".
+        /// both leaves, and the list is filtered to "ARTEC_EVAPORATOR".
         /// </summary>
         private SelectorManagerViewModel CreateBrinotroEvaporatorSelector()
         {
@@ -570,9 +570,9 @@ namespace Boomerang.ViewModel
                 new SelectorInputCategoryViewModel() { Title = "@based_on_calculation", CategoryTitle = "@evaporator_type" };
 
             FreonAirEvpOnCompInputViewModel airEvapHeat =
-                new FreonAirEvpOnCompInputViewModel(EvaporatorSelectorType.BrinotroEvaporator) { Title = "@air_evaporator" };
+                new FreonAirEvpOnCompInputViewModel(EvaporatorSelectorType.ArtecEvaporator) { Title = "@air_evaporator" };
             FreonAirEvpOnCalcInputViewModel airEvapSurface =
-                new FreonAirEvpOnCalcInputViewModel(EvaporatorSelectorType.BrinotroEvaporator) { Title = "@air_evaporator" };
+                new FreonAirEvpOnCalcInputViewModel(EvaporatorSelectorType.ArtecEvaporator) { Title = "@air_evaporator" };
 
             selectorType.Children = new SelectorInputViewModel[] { evapHeatCalculation, evapSurfaceCalculation };
             evapHeatCalculation.Children = new SelectorInputViewModel[] { airEvapHeat };
@@ -580,7 +580,7 @@ namespace Boomerang.ViewModel
 
             DeviceRepository repository = new DeviceRepository();
 
-            selectorType.Target = repository.GetFreonAirEvaporators().Where(i => i.BusinessCategory.ToUpper() == "BRINOTRO_EVAPORATOR");
+            selectorType.Target = repository.GetFreonAirEvaporators().Where(i => i.BusinessCategory.ToUpper() == "ARTEC_EVAPORATOR");
 
             selector.SetSelector(selectorType);
 
@@ -589,7 +589,7 @@ namespace Boomerang.ViewModel
 
         /// <summary>
         /// Both leaves use the static condenser type. The Brinotro device set is chosen only by the
-        /// "BRINOTRO_CONDENSER" filter, not by the condenser type.
+        /// "ARTEC_CONDENSER" filter, not by the condenser type.
         /// </summary>
         private SelectorManagerViewModel CreateBrinotroStaticCondenserSelector()
         {
@@ -615,7 +615,7 @@ namespace Boomerang.ViewModel
             evapSurfaceCalculation.Children = new SelectorInputViewModel[] { airCndSurface };
 
             DeviceRepository repository = new DeviceRepository();
-            selectorType.Target = repository.GetFreonAirCondensers().Where(i => i.BusinessCategory.ToUpper() == "BRINOTRO_CONDENSER");
+            selectorType.Target = repository.GetFreonAirCondensers().Where(i => i.BusinessCategory.ToUpper() == "ARTEC_CONDENSER");
 
 
             selector.SetSelector(selectorType);

@@ -2,9 +2,6 @@ using System.Windows;
 using Boomerang.Model;
 using Boomerang.Model.Device;
 using Boomerang.Model.Updater;
-using Boomerang.Model.Updater.Event;
-using Boomerang.View;
-using Boomerang.Common.Logging;
 
 namespace Boomerang.ViewModel
 {

@@ -108,7 +108,7 @@ namespace Boomerang.Model.Device
         private float CalculateQn()
         {
             // Brinotro evaporators use their own correction curves.
-            if (this.SelectorType == EvaporatorSelectorType.BrinotroEvaporator)
+            if (this.SelectorType == EvaporatorSelectorType.ArtecEvaporator)
             {
                 this._fc = this.CaluclateBrinotroTypeFc(this.DeltaT, this.Te);
             }

@@ -75,7 +75,7 @@ namespace Boomerang.Model.Device
                 // switch cases of the inner selector.
                 this._innerSelector.Te = value.Temperature;
                 this._innerSelector.DeltaT = (int)value.DeltaT;
-                if (this.SelectorType == EvaporatorSelectorType.BrinotroEvaporator)
+                if (this.SelectorType == EvaporatorSelectorType.ArtecEvaporator)
                 {
                     // Brinotro evaporators are always filtered to a 6.5 fin space, ignoring the
                     // usage value.
@@ -90,7 +90,7 @@ namespace Boomerang.Model.Device
                 // Brinotro or 1.1 otherwise; other usages reset it to 0.95 to 1.4.
                 if (value.EvaporatorUsageId == 4)
                 {
-                    var min = this.SelectorType == EvaporatorSelectorType.BrinotroEvaporator ? 1f : 1.1f;
+                    var min = this.SelectorType == EvaporatorSelectorType.ArtecEvaporator ? 1f : 1.1f;
                     _innerSelector.SetValidRatioRange(min, 1.65f);
                 }
                 else

@@ -7,6 +7,7 @@ namespace Boomerang.Model.Updater
 	{
 		Started,
 		Stoped,
+		NoUpdate,
 		NewUpdateWaitForUserPermission,
 		Updating,
 		UpdateSuccessfully,

@@ -311,10 +311,11 @@ namespace Boomerang.Common
         public IEnumerable<Tuple<string, string>> GetDeviceSchematics(string deviceName)
         {
             List<Tuple<string, string>> schematics = new List<Tuple<string, string>>();
-            // Matching is a plain, case-sensitive substring test, so a short device name also
-            // matches every longer key that contains it, and an empty name matches every key. The
-            // result is a fresh list each call and may be empty.
-            foreach (string key in GetDeviceSchematicUris().Keys.Where(i => i.Contains(deviceName)))
+            // Matching is a substring test that ignores case, because WPF keeps resource keys in
+            // lower case; a short device name also matches every longer key that contains it, and
+            // an empty name matches every key. The result is a fresh list each call and may be
+            // empty.
+            foreach (string key in GetDeviceSchematicUris().Keys.Where(i => i.IndexOf(deviceName, StringComparison.OrdinalIgnoreCase) >= 0))
             {
                 string temp = null;
                 // Keys look like "Device!X": the part after the first '!' is the package type. "S"

@@ -265,8 +265,9 @@ namespace Boomerang.ViewModel
                 return -1;
             }
 
-            // Turns the entered capacity into kW, for example 10 units with ratio 3.5 gives 35.
-            var capacityInKw = capacity * capacityUnit.ConvertRatio;
+            // Turns the entered capacity into kW; the ratio is units per kW, so 34121.16 Btu/h with
+            // ratio 3412.116334 gives 10.
+            var capacityInKw = capacity / capacityUnit.ConvertRatio;
             
             // In this constructor the deltaT, ambient temperature and altitude slots take the raw
             // user values.

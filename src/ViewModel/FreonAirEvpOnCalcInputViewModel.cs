@@ -324,10 +324,10 @@ namespace Boomerang.ViewModel
             }
             #endregion show blocks message
 
-            // This converts the capacity to kW through the unit's ratio; for example, 10 entered
-            // in a unit with ratio 1.5 gives 15 kW. It is reached only when capacityUnit is
-            // non-null, because a null unit clears errorFlag.
-            double caparityKw = capacity * capacityUnit.ConvertRatio;
+            // This converts the capacity to kW through the unit's ratio, which is units per kW; for
+            // example, 8598.45 kcal/h divided by 859.845228 gives 10 kW. It is reached only when
+            // capacityUnit is non-null, because a null unit clears errorFlag.
+            double caparityKw = capacity / capacityUnit.ConvertRatio;
 
             FreonAirEvpOnCalcSelector selector = new FreonAirEvpOnCalcSelector(this.SelectorType, 
                                                                               selectedRefrigrant,

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -16,12 +17,13 @@ namespace Boomerang.Tests
         /// <summary>
         /// The program reads its schematics from the entry assembly, which here is the test host,
         /// and keeps its settings under the user's application-data folder, which here is a
-        /// folder of the test run's own.
+        /// folder of the test run's own. Typed numbers are read in the invariant culture.
         /// </summary>
         [ModuleInitializer]
         internal static void Initialise()
         {
             Assembly.SetEntryAssembly(typeof(DeviceRepository).Assembly);
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
             var config = Path.Combine(Path.GetTempPath(), "boomerang-tests-" + Environment.ProcessId);
             Directory.CreateDirectory(Path.Combine(config, "Boomerang"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);

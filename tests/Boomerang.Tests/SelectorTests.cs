@@ -45,6 +45,13 @@ namespace Boomerang.Tests
         }
 
         [Fact]
+        public void J1_CatalogueLoadsFromTheProgramsOwnResources()
+        {
+            DeviceRepository.LoadMainData();
+            Assert.Equal(4, new DeviceRepository().GetRefrigrants().Count());
+        }
+
+        [Fact]
         public void J3_EvaporatorByCompressor_FindsDevicesForEveryUsage()
         {
             var page = Open<SelectorManagerViewModel>(_home.ShowNewEvaporatorSelectorCommand);

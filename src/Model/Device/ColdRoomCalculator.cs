@@ -98,7 +98,8 @@ namespace Boomerang.Model.Device
             var qext = (qex + qd) / 1000;
             double qrf = 0;
             // Three cases: the product stays above solidification, stays below it, or passes
-            // through it and releases solidification heat.
+            // through it and releases solidification heat; above the solidification point the
+            // heat capacity before solidification applies, below it the one after.
             if (te_csf == null || te >= te_csf)
             {
                 qrf = g * cpa * (t2c - te) / (3600 * t1c);
@@ -109,7 +110,7 @@ namespace Boomerang.Model.Device
             }
             else
             {
-                qrf = (g * cpb * (t2c - te_csf.Value) + g * cpa * (te_csf.Value - te) + g * ldc) / (3600 * t1c);
+                qrf = (g * cpa * (t2c - te_csf.Value) + g * cpb * (te_csf.Value - te) + g * ldc) / (3600 * t1c);
             }
 
             double qca = 0;

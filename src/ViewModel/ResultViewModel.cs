@@ -36,8 +36,8 @@ namespace Boomerang.ViewModel
 
         public ResultViewModel(IEnumerable<IDeviceResultInfo> results, IEnumerable<IResultSheet> sheets)
         {
-            _compareSheet = new CompareSheetViewModel();
             _resultSheets = new List<IResultSheet>();
+            _compareSheet = new CompareSheetViewModel(_resultSheets);
             _devices = new ObservableCollection<SelectorManagerResultDeviceViewModel>();
             _readOnlyDevices = new ReadOnlyObservableCollection<SelectorManagerResultDeviceViewModel>(_devices);
             _tabs = new ObservableCollection<SelectorManagerResultTabViewModel>();
@@ -82,6 +82,17 @@ namespace Boomerang.ViewModel
                 {
                     var tab = new SelectorManagerResultTabViewModel(sheet.TabId, sheet.Header);
                     this._tabs.Add(tab);
+                }
+            }
+
+            // The compare sheet follows the devices checked for comparison, starting with the first
+            // four.
+            foreach (var device in _devices)
+            {
+                device.PropertyChanged += Device_PropertyChanged;
+                if (device.IsSelectedInCompareMode)
+                {
+                    _compareSheet.CheckItem(device.DeviceId);
                 }
             }
 
@@ -199,6 +210,22 @@ namespace Boomerang.ViewModel
             this.SetTabVisible();
 
             this.SetActiveResultSheet();
+        }
+
+        private void Device_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            var device = (SelectorManagerResultDeviceViewModel)sender;
+            if (e.PropertyName == "IsSelectedInCompareMode")
+            {
+                if (device.IsSelectedInCompareMode)
+                {
+                    _compareSheet.CheckItem(device.DeviceId);
+                }
+                else
+                {
+                    _compareSheet.UnCheckItem(device.DeviceId);
+                }
+            }
         }
 
         private void ResultViewModel_CompareModeChanged(object sender, System.EventArgs e)

@@ -118,8 +118,8 @@ namespace Boomerang.ViewModel
                 }
                 else
                 {
-                    // The shared count is never reset here; rows that are dropped while still
-                    // selected leave it too high.
+                    // A result list that is dropped unchecks its rows, so they leave the shared
+                    // count.
                     SelectedCountInCompareMode--;
                 }
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
@@ -19,10 +20,24 @@ namespace Boomerang.Tests
             return new HomeViewModel((SettingsViewModel)RuntimeHelpers.GetUninitializedObject(typeof(SettingsViewModel)));
         }
 
+        private static readonly List<SelectorManagerViewModel> Opened = new List<SelectorManagerViewModel>();
+
         public static T Open<T>(ICommand command) where T : ViewModelBase
         {
             command.Execute(null);
+            if (CommonViewModel.Current.ActivePage is SelectorManagerViewModel page)
+                Opened.Add(page);
             return (T)CommonViewModel.Current.ActivePage;
+        }
+
+        /// <summary>
+        /// Drops the result lists of the pages a test opened, so their devices leave the count of
+        /// devices checked for comparison, which all lists share.
+        /// </summary>
+        public static void DropResults()
+        {
+            Opened.ForEach(i => i.Output = null);
+            Opened.Clear();
         }
 
         /// <summary>

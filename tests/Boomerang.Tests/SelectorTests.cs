@@ -10,9 +10,14 @@ using static Boomerang.Tests.Pages;
 
 namespace Boomerang.Tests
 {
-    public class SelectorTests
+    public class SelectorTests : IDisposable
     {
         private readonly HomeViewModel _home = Home();
+
+        public void Dispose()
+        {
+            DropResults();
+        }
 
         private static ResultViewModel Found(ViewModelBase output)
         {

@@ -4,6 +4,7 @@ using System.IO.Compression;
 using System.Threading;
 using Boomerang.Model;
 using Boomerang.Model.Updater;
+using Boomerang.ViewModel;
 using Xunit;
 
 namespace Boomerang.Tests
@@ -18,16 +19,21 @@ namespace Boomerang.Tests
         }
 
         [Fact]
-        public void J2_ChosenLanguageIsAppliedSavedAndRestored()
+        public void J2_ChosenLanguageIsAppliedShownSavedAndRestored()
         {
             var model = new MainWindowModel(1920, 1080);
             Assert.Equal("en", model.CurrentLanguageCode);
             Assert.False(model.CurrentLanguage.IsRightToLeft);
+            Assert.Equal("Refrigerant", model.CurrentLanguage.GetTextValue("@refrigerant"));
 
             model.Settings.LanguageSettings.CurrentSettings.UILanguageCode = "fa";
             Assert.True(model.Settings.ApplyLanguageSettings());
             Assert.False(model.Settings.ApplyLanguageSettings());
+            // As the main window's view model does on a change: reload, then publish.
             model.UpdateLanguageData();
+            CommonViewModel.Current.LanguageDefn = model.CurrentLanguage;
+            Assert.True(CommonViewModel.Current.IsRightToLeft);
+            Assert.Equal("مبرد", CommonViewModel.Current.LanguageDefn.GetTextValue("@refrigerant"));
             model.SaveState(800, 600, 10, 20, false);
 
             var restarted = new MainWindowModel(1920, 1080);
@@ -38,6 +44,13 @@ namespace Boomerang.Tests
             Assert.True(restarted.Settings.RevertLanguageSettings());
             Assert.Equal("fa", restarted.Settings.LanguageSettings.CurrentSettings.UILanguageCode);
             Assert.False(restarted.Settings.RevertLanguageSettings());
+
+            restarted.Settings.LanguageSettings.CurrentSettings.UILanguageCode = "en";
+            Assert.True(restarted.Settings.ApplyLanguageSettings());
+            restarted.UpdateLanguageData();
+            CommonViewModel.Current.LanguageDefn = restarted.CurrentLanguage;
+            Assert.False(CommonViewModel.Current.IsRightToLeft);
+            Assert.Equal("Refrigerant", CommonViewModel.Current.LanguageDefn.GetTextValue("@refrigerant"));
         }
 
         [Fact]

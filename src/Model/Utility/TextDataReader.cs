@@ -80,6 +80,7 @@ namespace Boomerang.Model.Utility
 
         /// <summary>
         /// The column names and the rows, each padded to the column count; blank lines are skipped.
+        /// Cells keep their spaces, as texts that are joined to others need them.
         /// </summary>
         private Tuple<string[], List<string[]>> ReadTable()
         {
@@ -100,7 +101,7 @@ namespace Boomerang.Model.Utility
                         continue;
                     }
 
-                    var cells = line.Split('\t').Select(i => i.Trim()).ToArray();
+                    var cells = line.Split('\t');
                     if (columns == null)
                     {
                         columns = cells;

@@ -30,8 +30,6 @@ namespace Boomerang.Tests
             var rows = new TextDataReader<dynamic>(Data(file)).GetRawData().ToList();
             Assert.Equal("E-2", (string)rows[1].DeviceName);
             Assert.Null(rows[0].Surface);
-
-            Assert.Null(new TextDataReader<FreonAirEvaporator>(null).GetData());
         }
 
         [Fact]

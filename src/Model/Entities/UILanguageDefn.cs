@@ -22,16 +22,9 @@ namespace Boomerang.Model.Entities
             LanguageCode = languageCode;
 
             var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(string.Format("Boomerang.Model.Languages.{0}.txt", languageCode));
-            var rows = new TextDataReader<dynamic>(stream).GetRawData();
-            if (rows != null)
+            foreach (dynamic row in new TextDataReader<dynamic>(stream).GetRawData())
             {
-                foreach (dynamic row in rows)
-                {
-                    if (row.Key != null && row.Text != null)
-                    {
-                        _texts[(string)row.Key] = (string)row.Text;
-                    }
-                }
+                _texts[(string)row.Key] = (string)row.Text;
             }
         }
 

@@ -9,8 +9,7 @@ using System.Text;
 namespace Boomerang.Model.Utility
 {
     /// <summary>
-    /// Reads a UTF-8, tab-separated data file whose first line holds the column names. A null
-    /// stream, as for a missing resource, gives null rather than rows.
+    /// Reads a UTF-8, tab-separated data file whose first line holds the column names.
     /// </summary>
     public class TextDataReader<T>
     {
@@ -28,10 +27,6 @@ namespace Boomerang.Model.Utility
         public IEnumerable<T> GetData()
         {
             var table = ReadTable();
-            if (table == null)
-            {
-                return null;
-            }
 
             var properties = table.Item1.Select(name => typeof(T).GetProperty(name)).ToArray();
             var items = new List<T>();
@@ -60,10 +55,6 @@ namespace Boomerang.Model.Utility
         public IEnumerable<dynamic> GetRawData()
         {
             var table = ReadTable();
-            if (table == null)
-            {
-                return null;
-            }
 
             var rows = new List<dynamic>();
             foreach (var cells in table.Item2)
@@ -84,11 +75,6 @@ namespace Boomerang.Model.Utility
         /// </summary>
         private Tuple<string[], List<string[]>> ReadTable()
         {
-            if (_stream == null)
-            {
-                return null;
-            }
-
             string[] columns = null;
             var rows = new List<string[]>();
             using (var reader = new StreamReader(_stream, Encoding.UTF8))

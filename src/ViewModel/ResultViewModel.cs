@@ -15,6 +15,7 @@ namespace Boomerang.ViewModel
     /// </summary>
     public class ResultViewModel : ViewModelBase
     {
+        private const int MAXIMUMSELECTIONINCOMPAREMODE = 4;
         private CompareSheetViewModel _compareSheet;
         private List<IResultSheet> _resultSheets;
         private readonly ObservableCollection<SelectorManagerResultDeviceViewModel> _devices;
@@ -95,6 +96,7 @@ namespace Boomerang.ViewModel
                     _compareSheet.CheckItem(device.DeviceId);
                 }
             }
+            this.SetEnabledInCompareMode();
 
             // Setting the device first runs SetTabVisible while SelectedTab is still null, and the
             // next line then picks the first visible tab. With no results, every tab stays hidden
@@ -165,8 +167,10 @@ namespace Boomerang.ViewModel
 
                     _isCompareMode = value;
                     this.OnPropertyChanged("IsCompareMode");
-                    // This is a static flag, so it is shared by every device view model.
-                    SelectorManagerResultDeviceViewModel.SelectorManagerCompareMode = value;
+                    foreach (var device in _devices)
+                    {
+                        device.IsCompareMode = value;
+                    }
                     this.OnCompareModeChanged();
                 }
             }
@@ -225,6 +229,20 @@ namespace Boomerang.ViewModel
                 {
                     _compareSheet.UnCheckItem(device.DeviceId);
                 }
+                this.SetEnabledInCompareMode();
+            }
+        }
+
+        /// <summary>
+        /// A checked device stays enabled so it can be unchecked, even when four of this list's
+        /// devices are checked.
+        /// </summary>
+        private void SetEnabledInCompareMode()
+        {
+            var selectedCount = _devices.Count(i => i.IsSelectedInCompareMode);
+            foreach (var device in _devices)
+            {
+                device.IsEnabledInCompareMode = device.IsSelectedInCompareMode || selectedCount < MAXIMUMSELECTIONINCOMPAREMODE;
             }
         }
 
@@ -263,9 +281,11 @@ namespace Boomerang.ViewModel
 
         private void SetActiveResultSheet()
         {
+            // In compare mode no tab is selected, and the compare sheet stays whatever device is
+            // selected.
             if (this.SelectedDevice == null || this.SelectedTab == null)
             {
-                this.ActiveSheet = null;
+                this.SetCompareSheet();
                 return;
             }
 

@@ -43,15 +43,6 @@ namespace Boomerang.ViewModel
             get { return _output; }
             set
             {
-                // A result list being dropped gives back its devices' share of the shared count of
-                // devices checked for comparison, so the new list can check as many.
-                if (_output is ResultViewModel)
-                {
-                    foreach (var device in ((ResultViewModel)_output).Devices)
-                    {
-                        device.IsSelectedInCompareMode = false;
-                    }
-                }
                 _output = value;
                 OnPropertyChanged(nameof(Output));
             }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
@@ -20,24 +19,10 @@ namespace Boomerang.Tests
             return new HomeViewModel((SettingsViewModel)RuntimeHelpers.GetUninitializedObject(typeof(SettingsViewModel)));
         }
 
-        private static readonly List<SelectorManagerViewModel> Opened = new List<SelectorManagerViewModel>();
-
         public static T Open<T>(ICommand command) where T : ViewModelBase
         {
             command.Execute(null);
-            if (CommonViewModel.Current.ActivePage is SelectorManagerViewModel page)
-                Opened.Add(page);
             return (T)CommonViewModel.Current.ActivePage;
-        }
-
-        /// <summary>
-        /// Drops the result lists of the pages a test opened, so their devices leave the count of
-        /// devices checked for comparison, which all lists share.
-        /// </summary>
-        public static void DropResults()
-        {
-            Opened.ForEach(i => i.Output = null);
-            Opened.Clear();
         }
 
         /// <summary>
@@ -64,6 +49,14 @@ namespace Boomerang.Tests
         public static void Enter(AutoGenerateSelectorViewModel input, string header, string value)
         {
             ((ValueInputBlockViewModel)input.DataInputBlocks.First(i => i.Header == header).Content).Value = value;
+        }
+
+        public static void CondenserCalculation(AutoGenerateSelectorViewModel input)
+        {
+            Enter(input, "@condenser_capacity", "20");
+            Enter(input, "@delta_t_celsius", "10");
+            Enter(input, "@environment_temperature_celsius", "35");
+            Enter(input, "@amsl_meter", "0");
         }
 
         public static ViewModelBase Execute(SelectorManagerViewModel page)

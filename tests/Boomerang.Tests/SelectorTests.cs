@@ -10,14 +10,9 @@ using static Boomerang.Tests.Pages;
 
 namespace Boomerang.Tests
 {
-    public class SelectorTests : IDisposable
+    public class SelectorTests
     {
         private readonly HomeViewModel _home = Home();
-
-        public void Dispose()
-        {
-            DropResults();
-        }
 
         private static ResultViewModel Found(ViewModelBase output)
         {
@@ -39,14 +34,6 @@ namespace Boomerang.Tests
             Choose(input, usageHeader, usage);
             List(input, "@compressor_model").SelectedItem = List(input, "@compressor_model").Items.First();
             Choose<WeatherCondition>(input, "@weather_condition", i => i.WeatherConditionId == 2);
-        }
-
-        private static void CondenserCalculation(AutoGenerateSelectorViewModel input)
-        {
-            Enter(input, "@condenser_capacity", "20");
-            Enter(input, "@delta_t_celsius", "10");
-            Enter(input, "@environment_temperature_celsius", "35");
-            Enter(input, "@amsl_meter", "0");
         }
 
         [Fact]

@@ -45,7 +45,7 @@ namespace Boomerang.Converters
         {
             bool result = (bool)value;
 
-            // Unchecking returns null rather than switching the input.
+            // Unchecking leaves the input as it is: the other button's check switches it.
             if (result && parameter.Equals("advanced_input"))
             {
                 return coldRoomCalculator.AdvancedInput;
@@ -54,7 +54,7 @@ namespace Boomerang.Converters
             {
                 return coldRoomCalculator.SimpleInput;
             }
-            return null;
+            return Binding.DoNothing;
         }
     }
 }

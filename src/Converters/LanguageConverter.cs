@@ -44,8 +44,8 @@ namespace Boomerang.Converters
             {
                 return TextTranslator(message1);
             }
-            // Messages without parameters are translated; with parameters, only string parameters
-            // are translated.
+            // The message text is translated; with parameters, string parameters are translated
+            // too.
             var message = value as Message;  
             if (message != null)
             {
@@ -67,9 +67,8 @@ namespace Boomerang.Converters
                     }
                 }
 
-                // The format string itself is not translated on this path, and more placeholders
-                // than parameters make String.Format throw.
-                return String.Format(message.MessageString, paramValues.ToArray());
+                // More placeholders than parameters make String.Format throw.
+                return String.Format(TextTranslator(message.MessageString), paramValues.ToArray());
             }
             // Any other value type is returned unchanged.
             return value;

@@ -131,10 +131,10 @@ namespace Boomerang.UI
             // Only page 0 is added, so the image and the PDF hold just the first page.
             drawingvisual.Children.Add(paginator.GetPage(0).Visual);
 
-            // Pixel size scales from screen DPI to 300 dpi; for example, width 800 at dpiX 96
-            // gives 800 * 300 / 96 = 2500 pixels.
+            // Pixel size scales from device-independent units (96 a inch) to 300 dpi, whatever the
+            // screen's scaling; for example, width 800 gives 800 * 300 / 96 = 2500 pixels.
             System.Windows.Media.Imaging.RenderTargetBitmap bitmap = new System.Windows.Media.Imaging.RenderTargetBitmap(
-                (Int32)(size.Width * dpi / dpiX), (Int32)(size.Height * dpi / dpiY),
+                (Int32)(size.Width * dpi / 96.0), (Int32)(size.Height * dpi / 96.0),
                 dpi,
                 dpi,
                 System.Windows.Media.PixelFormats.Pbgra32);
@@ -177,6 +177,9 @@ namespace Boomerang.UI
                 // PDFファイル保存
                 pdfDocument.Save(this._pdfDestination);
                 pdfDocument.Close();
+                image.Dispose();
+                gfx.Dispose();
+                System.IO.File.Delete(tempFile);
 
                 // Opens the saved PDF with whatever program the system associates with the file.
                 System.Diagnostics.Process.Start(this._pdfDestination);

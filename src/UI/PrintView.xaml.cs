@@ -79,8 +79,8 @@ namespace Boomerang.UI
             //以下部分计算当前设备和输出的缩放
             PresentationSource source = PresentationSource.FromVisual(this);
             double dpiScaleX = 0, dpiScaleY = 0;
-            // If the control has no presentation source, both scales stay at zero and the division
-            // further down then produces an invalid bitmap size.
+            // If the control has no presentation source, both scales stay at zero; the bitmap size
+            // below does not depend on them.
             if (source != null)
             {
                 // This gives the device DPI, for example 96 × 1.25 = 120 at 125% display scaling.
@@ -101,8 +101,8 @@ namespace Boomerang.UI
             // the PDF.
             drawingVisual.Children.Add(paginator.GetPage(0).Visual);
 
-            //根据分辨率和设备缩放因子，计算输出尺寸
-            RenderTargetBitmap bmp = new RenderTargetBitmap((int)(size.Width * DPI / dpiScaleX), (int)(size.Height * DPI / dpiScaleY), DPI, DPI, System.Windows.Media.PixelFormats.Pbgra32);
+            // The size is in device-independent units, 96 a inch, whatever the screen's scaling.
+            RenderTargetBitmap bmp = new RenderTargetBitmap((int)(size.Width * DPI / 96), (int)(size.Height * DPI / 96), DPI, DPI, System.Windows.Media.PixelFormats.Pbgra32);
 
             bmp.Render(drawingVisual);
             return bmp;
@@ -140,6 +140,9 @@ namespace Boomerang.UI
 
                 pdfDocument.Save(_pdfDestination);
                 pdfDocument.Close();
+                xImage.Dispose();
+                xGraphics.Dispose();
+                File.Delete(tempImagePath);
 
                 // This opens the saved PDF in whichever viewer the shell associates with the file
                 // type.

@@ -67,12 +67,14 @@ namespace Boomerang.ViewModel
         {
             if (Output is ColdRoomResultViewModel)
             {
-                // Stores the current page name so the print page's Back command returns here.
+                // Stores the current page name so the print page's Back command returns here. The
+                // room is the one of the input that gave the result, though the user may have
+                // switched inputs since.
                 var printPage = new ColdRoomPrintViewModel()
                 {
                     CallerPage = CommonViewModel.Current.ActivePageName,
                     ProjectRef = ProjectRef,
-                    ColdRoom = Input.ColdRoom,
+                    ColdRoom = ((ColdRoomResultViewModel)Output).SimpleCalculationWarning ? SimpleInput.ColdRoom : AdvancedInput.ColdRoom,
                     CalculationResult = Output as ColdRoomResultViewModel
                 };
                 CommonViewModel.Current.NavigateToPage("ColdRoomPrint", printPage);

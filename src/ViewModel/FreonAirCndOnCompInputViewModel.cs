@@ -315,13 +315,13 @@ namespace Boomerang.ViewModel
             /////////////
             var repo = new Boomerang.Common.DeviceRepository();
             // Refrigrant 4 uses the capacity rows of refrigrant 3; every other id looks up its own
-            // rows.
+            // rows. With no row for the inputs the capacity is 0, which no device matches.
             var regrigrantId = refrigrant.RefrigrantId == 4 ? 3 : refrigrant.RefrigrantId;
             var capacity = repo.GetCndCompressorCapacities().Where(i => regrigrantId == i.Refrigrant.RefrigrantId
                     && compressorModel.CompressorModelID == i.CompressorModel.CompressorModelID
                     && usage.CondenserUsageId == i.CondenserUsage.CondenserUsageId
                     && weather.WeatherConditionId == i.WeatherCondition.WeatherConditionId)
-                .FirstOrDefault().Capacity;
+                .FirstOrDefault()?.Capacity ?? 0;
             /////////////
 
             float f_tu = 0;

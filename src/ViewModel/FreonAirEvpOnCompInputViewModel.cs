@@ -265,14 +265,14 @@ namespace Boomerang.ViewModel
                 DeviceRepository repository = new DeviceRepository();
                 // Refrigerant 4 uses the capacity rows of refrigerant 3. The total capacity is
                 // shared across evaporators. Example: 12 capacity with 3 evaporators asks for 4
-                // per unit. FirstOrDefault gives null when no row matches, and .Capacity then
-                // throws.
-                double reqCapacity = repository.GetEvpCompressorCapacities().Where(i =>
+                // per unit. With no row for the inputs the required capacity is 0, which no device
+                // matches.
+                double reqCapacity = (repository.GetEvpCompressorCapacities().Where(i =>
                     (refrigrant.RefrigrantId == 4 ? 3 : refrigrant.RefrigrantId) == i.Refrigrant.RefrigrantId
                     && compModel.CompressorModelID == i.CompressorModel.CompressorModelID
                     && evpUsage.EvaporatorUsageId == i.EvaporatorUsage.EvaporatorUsageId
                     && weatherCondition.WeatherConditionId == i.WeatherCondition.WeatherConditionId
-                ).FirstOrDefault().Capacity / evpCount;
+                ).FirstOrDefault()?.Capacity ?? 0) / evpCount;
 
                     freonWaterEvpOnCalcs = new FreonAirEvpOnCompSelector(SelectorType, refrigrant, evpUsage, reqCapacity) { Target = Target }.SelectDevice();
                 dealer = new FreonAirEvaporatorDealer();

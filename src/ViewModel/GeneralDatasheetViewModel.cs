@@ -241,8 +241,7 @@ namespace Boomerang.ViewModel
 
             ColumnThreeItems.Add(new Tuple<string, string, string>("@no_of_fan", !device.NoOfFans.HasValue ? string.Empty : device.NoOfFans.ToString(), ""));
             ColumnThreeItems.Add(new Tuple<string, string, string>("@fan_diameter", !device.FanDiameter.HasValue ? string.Empty : device.FanDiameter.ToString(), "cm"));
-            // The air flow unit here is "m³", while the other builders use "m³/h".
-            ColumnThreeItems.Add(new Tuple<string, string, string>("@air_flow", !device.AirFlow.HasValue ? string.Empty : device.AirFlow.ToString(), "m³"));
+            ColumnThreeItems.Add(new Tuple<string, string, string>("@air_flow", !device.AirFlow.HasValue ? string.Empty : device.AirFlow.ToString(), "m³/h"));
             ColumnThreeItems.Add(new Tuple<string, string, string>("@air_throw", !device.AirThrow.HasValue ? string.Empty : device.AirThrow.ToString(), "m"));
             ColumnThreeItems.Add(new Tuple<string, string, string>("@current", !device.FanCurrent.HasValue ? string.Empty : device.FanCurrent.ToString(), "A"));
             ColumnThreeItems.Add(new Tuple<string, string, string>("@voltage", !device.FanVoltage.HasValue ? string.Empty : device.FanVoltage.ToString(), "V"));

@@ -42,7 +42,7 @@ namespace Boomerang.ViewModel
             set
             {
                 _content = value;
-                this.OnPropertyChanged("Content");
+                this.OnPropertyChanged("Contenct");
             }
         }
 

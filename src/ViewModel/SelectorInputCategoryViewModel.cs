@@ -82,6 +82,12 @@ namespace Boomerang.ViewModel
             get { return _children; }
             set
             {
+                // The old nested categories stop passing their selection changes on here.
+                foreach (var category in (_children ?? new SelectorInputViewModel[0]).OfType<SelectorInputCategoryViewModel>())
+                {
+                    category.SelectedChildChanged -= CategoryChild_SelectedChildChanged;
+                }
+
                 if (value == null)
                 {
                     _children = null;

@@ -118,7 +118,6 @@ namespace Boomerang.ViewModel
                 validationIsOk = Agent.Validation();
             else
             {
-                validationIsOk = Agent.Validation();
                 return -1;
             }
             if (!validationIsOk)

@@ -85,6 +85,25 @@ namespace Boomerang.Tests
             Assert.Equal(MessageType.Error, Assert.IsType<MessageViewModel>(Execute(page)).MessageType);
         }
 
+        [Fact]
+        public void J4_EvaporatorByCalculation_DeltaT9CorrectsBetween8And10()
+        {
+            var refrigrant = new DeviceRepository().GetRefrigrants().First(i => i.RefrigrantId == 1);
+            // One 10 kW device, so the safety factor reads the correction for each temperature
+            // difference directly.
+            float SafetyFactorAt(int deltaT)
+            {
+                var selector = new FreonAirEvpOnCalcSelector(EvaporatorSelectorType.Evaporator, refrigrant, 10, -10, deltaT)
+                {
+                    Target = new IDevice[] { new FreonAirEvaporator { DeviceId = 1, NameplateCapacity = 10 } }
+                };
+                selector.SetValidRatioRange(0.1f, 10f);
+                return Convert.ToSingle(((Message)selector.SelectDevice().Single().Metadata).Parameters.Last());
+            }
+
+            Assert.InRange(SafetyFactorAt(9), SafetyFactorAt(8) + 0.1f, SafetyFactorAt(10) - 0.1f);
+        }
+
         public static IEnumerable<object[]> CondenserPages()
         {
             var home = Home();

@@ -129,8 +129,8 @@ namespace Boomerang.Model.Device
         {
             var fc = 0.0;
                 
-            // Only deltaT 5 to 10 is handled; any other value leaves fc at 0. Cases 8 and 9 use
-            // the same curve.
+            // Only deltaT 5 to 10 is handled; any other value leaves fc at 0. Difference 9 has no
+            // curve of its own and lies midway between 8 and 10, as the Brinotro curves do.
             switch (deltaT)
             {
                 case 5:
@@ -146,7 +146,7 @@ namespace Boomerang.Model.Device
                     fc = 1.245332 + 0.0481014 * te + 0.003071678 * Math.Pow(te, 2) + 0.0001145338 * Math.Pow(te, 3) + 2.13986e-6 * Math.Pow(te, 4) + 1.538462e-8 * Math.Pow(te, 5);
                     break;
                 case 9:
-                    fc = 1.245332 + 0.0481014 * te + 0.003071678 * Math.Pow(te, 2) + 0.0001145338 * Math.Pow(te, 3) + 2.13986e-6 * Math.Pow(te, 4) + 1.538462e-8 * Math.Pow(te, 5);
+                    fc = (this.CaluclateFc(8, te) + this.CaluclateFc(10, te)) / 2;
                     break;
                 case 10:
                     fc = 1.604168 + 0.06317434 * te + 0.00436317 * Math.Pow(te, 2) + 0.0001764953 * Math.Pow(te, 3) + 3.57296e-6 * Math.Pow(te, 4) + 2.758974e-8 * Math.Pow(te, 5);

@@ -103,18 +103,6 @@ namespace Boomerang.UI
         {
             Double dpi = 300.0;
 
-            // dpiX and dpiY are the screen DPI, found as 96 times the device transform scale of
-            // the window hosting this view.
-            PresentationSource source = PresentationSource.FromVisual(this);
-
-            Double dpiX = 0.0, dpiY = 0.0;
-
-            if (source != null)
-            {
-                dpiX = 96.0 * source.CompositionTarget.TransformToDevice.M11;
-                dpiY = 96.0 * source.CompositionTarget.TransformToDevice.M22;
-            }
-
             System.Windows.Documents.DocumentPaginator paginator = ((System.Windows.Documents.IDocumentPaginatorSource)document).DocumentPaginator;
 
             // Setting PageSize makes page 0 lay out at the requested size before it is rendered.

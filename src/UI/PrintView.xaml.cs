@@ -76,18 +76,6 @@ namespace Boomerang.UI
             // The bitmap is rendered at 300 DPI so the text stays sharp in the PDF.
             double DPI = 300;//设定分辨率/DPI
 
-            //以下部分计算当前设备和输出的缩放
-            PresentationSource source = PresentationSource.FromVisual(this);
-            double dpiScaleX = 0, dpiScaleY = 0;
-            // If the control has no presentation source, both scales stay at zero; the bitmap size
-            // below does not depend on them.
-            if (source != null)
-            {
-                // This gives the device DPI, for example 96 × 1.25 = 120 at 125% display scaling.
-                dpiScaleX = 96 * source.CompositionTarget.TransformToDevice.M11;
-                dpiScaleY = 96 * source.CompositionTarget.TransformToDevice.M22;
-            }
-
             DocumentPaginator paginator = ((IDocumentPaginatorSource)document).DocumentPaginator;
             paginator.PageSize = size;
             DrawingVisual drawingVisual = new DrawingVisual();

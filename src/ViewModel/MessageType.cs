@@ -1,0 +1,12 @@
+namespace Boomerang.ViewModel
+{
+	/// <summary>
+	/// Kinds of message shown to the user; ResultNotFound is distinct from Error.
+	/// </summary>
+	public enum MessageType
+	{
+		Info,
+		Error,
+		ResultNotFound
+	}
+}

@@ -25,7 +25,7 @@ namespace Boomerang.ViewModel
             {
                 var device = item.Device as FreonAirCondenser;
                 /////////// Add Specification tab
-                var specificationSheet = new GeneralResultSheetViewModel(1, "@specifications", device);
+                var specificationSheet = new GeneralResultSheetViewModel(ResultSheetIndex.Specifications, "@specifications", device);
                 // NameplateCapacity is printed with no null check, while optional fields give an
                 // empty string so their row still appears.
                 specificationSheet.Properties.Add(new ResultSheetPropertyViewModel("@nominal_capacity", "@unit_kw", device.NameplateCapacity.ToString()));

@@ -23,7 +23,7 @@ namespace Boomerang.ViewModel
             foreach (var resultInfoItem in resultInfo)
             {
                 var device      = resultInfoItem.Device  as FreonAirEvaporator;
-                var resultSheet = new GeneralResultSheetViewModel(1, "@specifications", device);
+                var resultSheet = new GeneralResultSheetViewModel(ResultSheetIndex.Specifications, "@specifications", device);
                 // NameplateCapacity is shown without a null check, unlike the optional values
                 // below, which show an empty string when they have no value.
                 resultSheet.Properties.Add(new ResultSheetPropertyViewModel("@nominal_capacity", "@unit_kw", device.NameplateCapacity.ToString()));

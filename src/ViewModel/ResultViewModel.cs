@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
-using System.Windows.Ink;
 
 namespace Boomerang.ViewModel
 {
@@ -61,7 +60,7 @@ namespace Boomerang.ViewModel
 
                 // Only the first four devices start selected for compare mode: counter values 0 to
                 // 3 pass and the fifth device and later do not.
-                if (counter++ < 4)
+                if (counter++ < MAXIMUMSELECTIONINCOMPAREMODE)
                 {
                     device.IsSelectedInCompareMode = true;
                 }

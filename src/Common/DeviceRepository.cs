@@ -317,7 +317,7 @@ namespace Boomerang.Common
             // empty.
             foreach (string key in GetDeviceSchematicUris().Keys.Where(i => i.IndexOf(deviceName, StringComparison.OrdinalIgnoreCase) >= 0))
             {
-                string temp = null;
+                string packageType = null;
                 // Keys look like "Device!X": the part after the first '!' is the package type. "S"
                 // and "L" in either case map to localisation keys, any other suffix is passed
                 // through as it stands, and a key with no '!' yields a null second item.
@@ -326,15 +326,15 @@ namespace Boomerang.Common
                 {
                     switch (deviceAndPackageType[1].ToUpper())
                     {
-                        case "S": temp = "@short_base"; break;
-                        case "L": temp = "@long_base"; break;
-                        default: temp = deviceAndPackageType[1]; break;
+                        case "S": packageType = "@short_base"; break;
+                        case "L": packageType = "@long_base"; break;
+                        default: packageType = deviceAndPackageType[1]; break;
                     }
                 }
                 // Indexing the static field is valid here because GetDeviceSchematicUris was
                 // called in the loop header and has filled the cache.
                 string schematic = _deviceSchematicUris[key];
-                schematics.Add(new Tuple<string, string>(schematic, temp));
+                schematics.Add(new Tuple<string, string>(schematic, packageType));
             }
             return schematics;
         }

@@ -39,10 +39,10 @@ namespace Boomerang.Converters
 
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            var message1 = value as string;
-            if (message1 != null)
+            var text = value as string;
+            if (text != null)
             {
-                return TextTranslator(message1);
+                return TextTranslator(text);
             }
             // The message text is translated; with parameters, string parameters are translated
             // too.
@@ -56,10 +56,10 @@ namespace Boomerang.Converters
                 var paramValues = new List<object>();
                 foreach (var _param in message.Parameters)
                 {
-                    var temp = _param as string;
-                    if (temp != null)
+                    var stringParam = _param as string;
+                    if (stringParam != null)
                     {
-                        paramValues.Add(TextTranslator(temp));
+                        paramValues.Add(TextTranslator(stringParam));
                     }
                     else
                     {

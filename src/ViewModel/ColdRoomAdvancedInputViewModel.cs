@@ -907,7 +907,7 @@ namespace Boomerang.ViewModel
                 double tempQuantity = (this._volume.Value / storageQuantity.Value) * 1000;
                 // Math.Round uses banker's rounding, so an exact half rounds to the even thousand:
                 // 2500 becomes 2000 and 3500 becomes 4000.
-                this._recommendedStorageQuantity = ((int)Math.Round((double)tempQuantity / 1000)) * 1000;
+                this._recommendedStorageQuantity = ((int)Math.Round(tempQuantity / 1000)) * 1000;
 
                 this.RecommendedStorageQuantityMsg = new Message("{0}: {1}\u00A0{2}", "@recommended", this._recommendedStorageQuantity, "@unit_kg");
             }

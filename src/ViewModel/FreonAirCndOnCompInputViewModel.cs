@@ -393,7 +393,7 @@ namespace Boomerang.ViewModel
             }
 
             // The capacity from the lookup is passed as is, with no unit conversion.
-            var deviceResults = new FreonAirCndOnCalcSelector(refrigrant, (double)capacity, f_tu, f_ti, f_tk)
+            var deviceResults = new FreonAirCndOnCalcSelector(refrigrant, capacity, f_tu, f_ti, f_tk)
             { Target = this.Target }.SelectDevice();
             this.ResultsSource.Clear();
             foreach (var item in deviceResults)

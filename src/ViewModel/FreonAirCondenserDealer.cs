@@ -56,15 +56,15 @@ namespace Boomerang.ViewModel
                 technicalSheet.Properties.Add(new ResultSheetPropertyViewModel("@liquid_receiver_outlet", "@unit_inch", device.ConnectionsLiquidRecieverOutlet != null ? device.ConnectionsLiquidRecieverOutlet.ToString() : string.Empty));
                 sheets.Add(technicalSheet);
                 /////////// Add Schematic tab
-                var schematicTuple = new DeviceRepository().GetDeviceSchematics(device.DeviceName).OrderBy(i => i.Item2).ToList();
+                var schematics = new DeviceRepository().GetDeviceSchematics(device.DeviceName).OrderBy(i => i.Item2).ToList();
                 // When a device has no schematics, its schematic tab is left out completely.
-                if (schematicTuple.Count > 0)
+                if (schematics.Count > 0)
                 {
                     var schematicSheet = new SchematicResultSheetViewModel(3, "@schematic", device);
                     // The sheet is added before it is filled; the list holds the same object, so
                     // the schematics added next still appear.
                     sheets.Add(schematicSheet);
-                    foreach (var item2 in schematicTuple) schematicSheet.Schematics.Add(item2);
+                    foreach (var schematic in schematics) schematicSheet.Schematics.Add(schematic);
                     schematicSheet.SelectedSchematic = schematicSheet.Schematics.FirstOrDefault();
                 }
             }

@@ -98,7 +98,7 @@ namespace Boomerang.Model.Device
                             {
                                 if (this.FanDiamiter != null)
                                 {
-                                    return (i.Device as FreonAirEvaporator).FanDiameter == (float?)this.FanDiamiter;
+                                    return (i.Device as FreonAirEvaporator).FanDiameter == this.FanDiamiter;
                                 }
 
                                 return true;
